@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NotificationReceiver : MonoBehaviour {
+
+	#region non-static Methods 
+	public void onNotificationReveived (string extra) {
+		Debug.Log(" *** Unity: onNotificationReveived " + extra);
+	}
+	#endregion
+}
