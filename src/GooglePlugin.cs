@@ -214,7 +214,7 @@ public class GooglePlugin : MonoBehaviour {
 
 	public void onPopulateAppInstallAdLoaded() {
 		Debug.Log ("***** UnitySendMessage ****** onPopulateAppInstallAdLoaded");
-		NativeAds.Instance ().LoadAdContent ();
+		NativeAds.Instance ().onPopulateAppInstallAdLoaded ();
 		if(onPopulateAppInstallAdLoadedEvent!=null) {
 			onPopulateAppInstallAdLoadedEvent();
 		}
@@ -222,7 +222,7 @@ public class GooglePlugin : MonoBehaviour {
 
 	public void onPopulateContentAdLoaded() {
 		Debug.Log ("***** UnitySendMessage ****** onPopulateContentAdLoaded");
-		NativeAds.Instance ().LoadAdContent ();
+		NativeAds.Instance ().onPopulateContentAdLoaded ();
 		if(onPopulateContentAdLoadedEvent!=null) {
 			onPopulateContentAdLoadedEvent();
 		}

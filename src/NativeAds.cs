@@ -85,6 +85,9 @@ public class NativeAds
 
 	public void ShowNativeAd()
 	{
+		isShowAds = true;
+		if (isAdLoaded)
+			canvasObject.gameObject.SetActive(isShowAds);
 		// Android
 
 #if UNITY_ANDROID || UNITY_EDITOR
@@ -101,6 +104,9 @@ public class NativeAds
 
     public void HideNativeAd()
     {
+        isShowAds = false;
+        if (isAdLoaded)
+            canvasObject.gameObject.SetActive(isShowAds);
         // Android
 
 #if UNITY_ANDROID || UNITY_EDITOR
