@@ -52,7 +52,6 @@ public class BillingTests
     [Fact]
     public void TheEditorReachesNoBillingCall()
     {
-        Take(); // the scene loads on the Android player first
         foreach (var editor in new[] { RuntimePlatform.OSXEditor, RuntimePlatform.WindowsEditor })
         {
             Application.platform = editor;

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -9,14 +10,16 @@ public static class TestScene
 {
     static readonly StringWriter output = new StringWriter();
 
-    static TestScene()
+    // Before any test runs, as the player loads the scene before any message.
+    [ModuleInitializer]
+    internal static void Load()
     {
         Console.SetOut(output);
         Scene.Load();
         StartOutput = Take();
     }
 
-    public static string StartOutput { get; }
+    public static string StartOutput { get; private set; }
 
     // What was written since the last take.
     public static string Take()
