@@ -61,7 +61,7 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        internal bool awoken, started;
+        internal bool awoken;
 
         public GameObject gameObject { get; internal set; }
 
@@ -91,6 +91,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        bool started;
+
         // Unity runs Start once on each enabled behaviour before its first frame.
         public static void RunFrame()
         {
