@@ -37,11 +37,11 @@ public class GooglePlayCenterWrapper : MonoBehaviour
 	private void Start()
 	{
 		
+		//Callbackhandler name and the gameobject name should remain same;
+		callbackName = this.transform.name;
 		GooglePlayCenterWrapper.Instance();
 		GooglePlayCenterWrapper.isDebuggingEnabled(EnableDebugging);
 
-		//Callbackhandler name and the gameobject name should remain same;
-		callbackName = this.transform.name;
 		achievementList = new ArrayList(); 
 		achievementList.Add(Achievement_Beginner);
 	}

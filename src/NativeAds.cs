@@ -139,6 +139,8 @@ public class NativeAds
         if (backgroundImageByteData != null && backgroundImageByteData.Length > 0)
         {
             texture.LoadImage(backgroundImageByteData);
+            if (isAdLoaded)
+                UnityEngine.Object.Destroy(backgroundImage.texture);
             backgroundImage.texture = texture;
             backgroundImage.SetNativeSize();
         }
@@ -147,6 +149,8 @@ public class NativeAds
         {
             texture = new Texture2D(32, 32);
             texture.LoadImage(logoImageByteData);
+            if (isAdLoaded)
+                UnityEngine.Object.Destroy(logoImage.texture);
             logoImage.texture = texture;
         }
 

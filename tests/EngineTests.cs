@@ -10,18 +10,27 @@ public class NewSingleton : MonoSingleton<NewSingleton> { }
 public class EngineTests
 {
     [Fact]
-    public void MonoSingletonReusesTheSceneComponentElseMakesOneUntilDestroyed()
+    public void MonoSingletonReusesTheSceneComponentElseMakesOneUntilTheApplicationQuits()
     {
         var inScene = new GameObject("Holder").AddComponent<SceneSingleton>();
         Assert.Same(inScene, SceneSingleton.Instance);
+        var duplicate = new GameObject("Duplicate").AddComponent<SceneSingleton>();
+        UnityEngine.Object.Destroy(duplicate.gameObject);
+        Assert.True(inScene);
+        Assert.Same(inScene, SceneSingleton.Instance);
+        // A new scene loads: the scene's component goes, and a kept one takes its place.
         UnityEngine.Object.Destroy(inScene.gameObject);
+        var kept = SceneSingleton.Instance;
+        Assert.True(kept);
+        Assert.Same(kept, GameObject.Find("SceneSingleton").GetComponent<SceneSingleton>());
+        UnityEngine.Object.Destroy(kept.gameObject);
 
         var created = NewSingleton.Instance;
         Assert.Same(created, GameObject.Find("NewSingleton").GetComponent<NewSingleton>());
         Assert.Same(created, NewSingleton.Instance);
-        UnityEngine.Object.Destroy(created);
+        created.gameObject.SendMessage("OnApplicationQuit");
+        UnityEngine.Object.Destroy(created.gameObject);
         Assert.Null(NewSingleton.Instance);
-        UnityEngine.Object.Destroy(GameObject.Find("NewSingleton"));
     }
 
     [Fact]

@@ -22,8 +22,8 @@ namespace Analytics
 		//Singleton variable
 		private static T s_Instance;
 		/// <summary>
-		/// Static per closed type T and never reset, so after any instance is destroyed, Instance
-		/// returns null for that type.
+		/// Static per closed type T and set when the application quits, so Instance then returns null
+		/// for that type.
 		/// </summary>
 		private static bool s_IsDestroyed = false;
 
@@ -62,18 +62,19 @@ namespace Analytics
 
 		/// <summary>
 		/// When Unity quits, it destroys objects in a random order.
-		/// Once the singleton is destroyed, Instance returns null,
+		/// Once the application quits, Instance returns null,
 		/// so no new instance is created afterwards.
 		/// </summary>
 		protected virtual void OnDestroy()
 		{
-			if (s_Instance)
+			if (s_Instance == this)
 			{
-				// This removes the component only; its GameObject stays.
-				Destroy(s_Instance);
+				s_Instance = null;
 			}
+		}
 
-			s_Instance = null;
+		protected virtual void OnApplicationQuit()
+		{
 			s_IsDestroyed = true;
 		}
 	}
