@@ -62,10 +62,10 @@ public class NativeAds
         logoImage = canvasObject.FindChild("ImageLogo").GetComponent<RawImage>();
         actionButtonText = canvasObject.FindChild("NativeAdsInstallButton").GetChild(0).GetComponent<Text>();
         bodyText = canvasObject.FindChild("BodyText").GetComponent<Text>();
-        headlineText = canvasObject.FindChild("HeadlineText").GetComponent<Text>(); ;
-        priceText = canvasObject.FindChild("PriceText").GetComponent<Text>(); ;
-        storeText = canvasObject.FindChild("StoreText").GetComponent<Text>(); ;
-        starRatingFilledImageObject = canvasObject.FindChild("StarRatingFilledObject").GetComponent<Image>(); ;
+        headlineText = canvasObject.FindChild("HeadlineText").GetComponent<Text>();
+        priceText = canvasObject.FindChild("PriceText").GetComponent<Text>();
+        storeText = canvasObject.FindChild("StoreText").GetComponent<Text>();
+        starRatingFilledImageObject = canvasObject.FindChild("StarRatingFilledObject").GetComponent<Image>();
     }
 
     public NativeAds InitializeFirebaseNativeAds(string adUnitId, string appID, int width, int height, float x, float y, string gravity)
