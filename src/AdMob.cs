@@ -33,7 +33,7 @@ public class AdMob
 #if UNITY_ANDROID || UNITY_EDITOR
         if (Application.platform == RuntimePlatform.Android)
         {
-            GooglePlugin.pluginObject.Call("InitializeFirebaseBannerAd", bannerId, appID, gravity.ToString());
+            GooglePlugin.pluginObject.Call("InitializeFirebaseBannerAd", bannerId, appID, gravity);
         }
 #endif
     }
